@@ -28,6 +28,11 @@ namespace Allabex.DXRtf
         /// </summary>
         public delegate void  DlgLoadFileEvent(String filename, bool isStandartTemplate);
 
+        /// <summary>
+        /// Делигат для события создания нового документа
+        /// </summary>
+        public delegate void DlgNewDocumentEvent();
+
         #endregion
 
     }
@@ -141,8 +146,14 @@ namespace Allabex.DXRtf
         /// <returns>Команду</returns>
         public RichEditCommand CreateCommand(RichEditCommandId id)
         {
-            // Only FileSaveAs and FileOpen are replaced; every other command id goes to the
-            // wrapped service, so the remaining built-in menu and toolbar behaviour stays intact.
+            // FileNew, FileSave, FileSaveAs and FileOpen are replaced; every other command id goes
+            // to the wrapped service, so the remaining built-in menu and toolbar behaviour stays intact.
+            if (id == RichEditCommandId.FileNew)
+                return new CustomNewDocumentCommand(_mRtfControl,control);
+
+            if (id == RichEditCommandId.FileSave)
+                return new CustomSaveDocumentCommand(_mRtfControl,control);
+
             if (id == RichEditCommandId.FileSaveAs)
                     return new CustomSaveDocumentAsCommand(_mRtfControl,this.control);
 

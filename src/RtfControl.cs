@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using Allabex.Core.Utils;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Services;
@@ -12,6 +13,14 @@ namespace Allabex.DXRtf
 {
   public partial class RtfControl : UserControl
   {
+    private bool _mRtfDocument;
+    private bool _mLoadedFromBook;
+
+    /// <summary>
+    /// Режим редактирования, задается хостом
+    /// </summary>
+    public ReportEditMode Mode { get; set; }
+
     public string DocumentText
     {
       get
@@ -29,6 +38,7 @@ namespace Allabex.DXRtf
     public event DlgChangeFileNameEvent ChangeFileNameEvent;
     public event DlgLoadFileEvent LoadFileEvent;
     public event DlgOpenFileEvent OpenFileEvent;
+    public event DlgNewDocumentEvent NewDocumentEvent;
 
     public RtfControl()
     {
@@ -228,6 +238,23 @@ namespace Allabex.DXRtf
     {
       if (OpenFileEvent != null)
         OpenFileEvent();
+    }
+
+    public void RaiseNewDocumentEvent()
+    {
+      if (NewDocumentEvent != null)
+        NewDocumentEvent();
+    }
+
+    public void SaveAs(bool showDialog)
+    {
+      // Without the dialog the document is written as RTF under its current file name.
+      if (showDialog)
+        richEditControl1.SaveDocumentAs();
+      else
+        richEditControl1.SaveDocument(richEditControl1.Options.DocumentSaveOptions.CurrentFileName,
+                                      DocumentFormat.Rtf);
+      RaiseChangeFileNameEvent();
     }
 
     protected override void Dispose(bool disposing)
