@@ -121,7 +121,7 @@ namespace DevExpress.XtraRichEdit
     }
 
     public void SaveDocument(string fileName, DocumentFormat format) =>
-      File.WriteAllText(fileName, format == DocumentFormat.PlainText ? box.Text : box.Rtf, Encoding.Default);
+      File.WriteAllText(fileName, format == DocumentFormat.PlainText ? box.Text : box.Rtf);
 
     public void SaveDocument()
     {
