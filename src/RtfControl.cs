@@ -25,14 +25,20 @@ namespace Allabex.DXRtf
     {
       get
       {
-        // In RTF mode this returns RTF markup, otherwise plain text. The setter always assigns
-        // plain text.
+        // In RTF mode this returns RTF markup, otherwise plain text. The setter loads markup back
+        // as RTF in RTF mode and assigns anything else as plain text.
         if (!_mRtfDocument)
           return this.richEditControl1.Text;
         else
           return this.richEditControl1.RtfText;
       }
-      set { this.richEditControl1.Text = value; }
+      set
+      {
+        if (_mRtfDocument && value?.IndexOf("{\\rtf") == 0)
+          this.richEditControl1.RtfText = value;
+        else
+          this.richEditControl1.Text = value;
+      }
     }
 
     public event DlgChangeFileNameEvent ChangeFileNameEvent;

@@ -74,7 +74,15 @@ namespace DevExpress.XtraRichEdit
       }
     }
 
-    public string RtfText => box.Rtf;
+    public string RtfText
+    {
+      get { return box.Rtf; }
+      set
+      {
+        box.Rtf = value;
+        PostDocumentLoaded();
+      }
+    }
 
     public new object GetService(Type serviceType) => services.GetService(serviceType);
 

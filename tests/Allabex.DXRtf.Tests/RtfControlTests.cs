@@ -59,6 +59,8 @@ public class RtfControlTests : IDisposable
     control.DocumentText = "a few words";
     Assert.StartsWith(@"{\rtf", control.DocumentText);
     Assert.Contains("a few words", control.DocumentText);
+    control.DocumentText = control.DocumentText;
+    Assert.Equal("a few words", Editor.Text.Trim());
   }
 
   [Fact]
