@@ -85,7 +85,7 @@ namespace Allabex.DXRtf
       {
         try
         {
-          string extension = System.IO.Path.GetExtension(filename);
+          string extension = System.IO.Path.GetExtension(filename).ToLower();
           // A ".dot" template is loaded as Doc format. Other files are loaded without naming a
           // format.
           if (extension == ".dot")
@@ -183,7 +183,7 @@ namespace Allabex.DXRtf
       {
         string fileExtension =
           System.IO.
-            Path.GetExtension(richEditControl1.Options.DocumentSaveOptions.CurrentFileName);
+            Path.GetExtension(richEditControl1.Options.DocumentSaveOptions.CurrentFileName)?.ToLower();
         if ((fileExtension == ".doc") || (fileExtension == ".dot"))
         {
           // Word files keep their folder and base name but get ".rtf", so "C:\a\b.doc" becomes
@@ -227,11 +227,11 @@ namespace Allabex.DXRtf
 
     public void RaiseChangeFileNameEvent()
     {
-      // The mode comes only from the current file name: exactly ".rtf" means RTF mode, anything
+      // The mode comes only from the current file name: ".rtf" in any case means RTF mode, anything
       // else means plain mode. A .doc or .dot file shows as RTF because the DocumentLoaded handler
       // has already renamed it.
       _mRtfDocument = false;
-      string ext = System.IO.Path.GetExtension(richEditControl1.Options.DocumentSaveOptions.CurrentFileName);
+      string ext = System.IO.Path.GetExtension(richEditControl1.Options.DocumentSaveOptions.CurrentFileName)?.ToLower();
       if (ext == ".rtf")
         _mRtfDocument = true;
       SetControlMode(_mRtfDocument);

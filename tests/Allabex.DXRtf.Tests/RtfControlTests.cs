@@ -73,6 +73,8 @@ public class RtfControlTests : IDisposable
     Assert.Contains("Hello world", control.DocumentText);
     Assert.Equal("aFalse", loaded);
     Assert.Equal(new[] { path }, names);
+    Open("c.RTF", Rtf);
+    Assert.StartsWith(@"{\rtf", control.DocumentText);
   }
 
   [Fact]
@@ -89,11 +91,13 @@ public class RtfControlTests : IDisposable
   [Theory]
   [InlineData(".doc")]
   [InlineData(".dot")]
+  [InlineData(".DOT")]
   public void OpenWordFile_IsRenamedToRtf(string extension)
   {
     Open("w" + extension, Rtf);
     Assert.Equal(new[] { Path.Combine(dir, "w.rtf") }, names);
     Assert.StartsWith(@"{\rtf", control.DocumentText);
+    Assert.Equal("Hello world", Editor.Text.Trim());
   }
 
   [Fact]
