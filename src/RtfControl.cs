@@ -149,29 +149,28 @@ namespace Allabex.DXRtf
           richEditControl1.Text = text;
         richEditControl1.Options.DocumentSaveOptions.CurrentFileName = fileName;
         opened = true;
+        _mLoadedFromBook = true;
       }
-      // Set even when the text is empty and nothing was loaded.
-      _mLoadedFromBook = true;
       return opened;
     }
 
     public bool Open(Stream stream, string documentName)
     {
       bool opened = false;
-      // Only Stream.Null is rejected. The stream is read as RTF and then closed here, so the
-      // caller must not reuse it.
+      // Only Stream.Null is rejected. The stream is read as RTF and then closed here, even when
+      // loading fails, so the caller must not reuse it.
       if (stream != Stream.Null)
       {
         try
         {
           richEditControl1.LoadDocument(stream, DocumentFormat.Rtf);
           richEditControl1.Options.DocumentSaveOptions.CurrentFileName = documentName;
-          stream.Close();
           opened = true;
+          _mLoadedFromBook = true;
         }
         catch { }
+        finally { stream?.Close(); }
       }
-      _mLoadedFromBook = true;
       return opened;
     }
 
