@@ -130,8 +130,7 @@ namespace Allabex.DXRtf
         if (extension != null)
           extension = extension.ToLower();
         // Every extension except ".bas" takes the RTF check, including a name with no extension.
-        bool isDelphi = extension != ".bas";
-        if (isDelphi)
+        if (extension != ".bas")
         {
           // Text is parsed as RTF only when it starts exactly with "{\rtf". It is turned into
           // bytes with the system default code page.
